@@ -55,7 +55,6 @@ public bool stopClock;
     
     public void gameEnd()
     {
-        blueScore++;
          // Falls back to the current field, 0 at first, when no rank is stored.
          rank = PlayerPrefs.GetInt("rank", rank);
         print(redScore + " " + blueScore);
