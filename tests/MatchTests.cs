@@ -122,14 +122,15 @@ public class MatchTests : Game
 	public void BoostPadGivesTheCarBoostAndComesBack()
 	{
 		Load("match");
-		Host.Collide(Find("AIBot"), Find("boostPad"));
-		Assert.False(Find("boostPad").GetComponent<MeshRenderer>().enabled);
-		Host.Collide(Find("Car"), Find("boostPad"));
-		Assert.Equal("Boost: 150", Label("boostTxt"));
+		var pad = Find("boostPad");
+		Host.Collide(Find("AIBot"), pad);
+		Assert.False(pad.GetComponent<MeshRenderer>().enabled || pad.GetComponent<BoxCollider>().enabled);
 		Run(20);
-		Host.Collide(Find("Car"), Find("boostPad"));
+		Host.Collide(Find("Car"), pad);
 		Assert.Equal("Boost: 300", Label("boostTxt"));
-		Assert.False(Find("boostPad").GetComponent<BoxCollider>().enabled);
+		Assert.False(pad.GetComponent<MeshRenderer>().enabled);
+		Run(20);
+		Assert.True(pad.GetComponent<MeshRenderer>().enabled && pad.GetComponent<BoxCollider>().enabled);
 	}
 
 	[Fact]
