@@ -47,10 +47,7 @@ public static class Program
 				Run(float.Parse(rest));
 				return;
 			case "press":
-				Host.Hold(rest);
-				Run(Step);
-				Host.Release(rest);
-				Run(Step);
+				Press(rest);
 				return;
 			case "hold":
 				Host.Hold(rest);
@@ -107,6 +104,15 @@ public static class Program
 				shown[t] = t.text;
 			}
 		}
+	}
+
+	// A key or mouse button pressed for one frame and released in the next.
+	public static void Press(string key)
+	{
+		Host.Hold(key);
+		Run(Step);
+		Host.Release(key);
+		Run(Step);
 	}
 
 	// The scenes in build order: "menu" is build scene 0.

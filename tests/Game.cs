@@ -36,13 +36,7 @@ public abstract class Game
 
 	protected static void Click(string name) => Find(name).GetComponent<Button>().onClick.Invoke();
 
-	protected static void Press(string key)
-	{
-		Host.Hold(key);
-		Run(Program.Step);
-		Host.Release(key);
-		Run(Program.Step);
-	}
+	protected static void Press(string key) => Program.Press(key);
 
 	protected static void Hold(string key, float seconds)
 	{
