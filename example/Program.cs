@@ -38,7 +38,7 @@ public static class Program
 	static void Command(string[] w)
 	{
 		string rest = string.Join(" ", w.Skip(1));
-		GameObject o = w.Length > 1 ? Host.Objects.Find(g => g.name == w[1]) : null;
+		GameObject o = w.Length > 1 ? Named(w[1]) : null;
 		switch (w.FirstOrDefault())
 		{
 			case null:
@@ -60,7 +60,7 @@ public static class Program
 				o?.GetComponent<Button>().onClick.Invoke();
 				break;
 			case "collide" when w.Length == 3:
-				var other = Host.Objects.Find(g => g.name == w[2]);
+				var other = Named(w[2]);
 				if (other == null)
 					Console.WriteLine("no object: " + w[2]);
 				else if (o != null)
@@ -105,6 +105,9 @@ public static class Program
 			}
 		}
 	}
+
+	// An object of the scene by name, active or not.
+	public static GameObject Named(string name) => Host.Objects.Find(g => g.name == name);
 
 	// A key or mouse button pressed for one frame and released in the next.
 	public static void Press(string key)

@@ -30,7 +30,7 @@ public abstract class Game
 
 	protected static void Run(float seconds) => Program.Run(seconds);
 
-	protected static GameObject Find(string name) => Host.Objects.Find(o => o.name == name);
+	protected static GameObject Find(string name) => Program.Named(name);
 
 	protected static string Label(string name) => Find(name).GetComponent<Text>().text;
 
