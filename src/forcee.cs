@@ -181,6 +181,8 @@ public class forcee : MonoBehaviour {
         {
             if (!mobile)
             {
+                boost = boost - 1;
+                boostText.GetComponent<boosttext>().changeBoostText(boost);
                 boostFlames.SetActive(true);
                 rb.AddForce(transform.forward * 1f, ForceMode.Impulse);
                 rb.AddForce(transform.forward * thrust);

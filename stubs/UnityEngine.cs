@@ -95,6 +95,13 @@ namespace UnityEngine
 
 		internal static void Schedule(MonoBehaviour b, string method, float time, float rate) => invokes.Add((b, method, clock + time, rate));
 
+		internal static void Cancel(MonoBehaviour b, string method)
+		{
+			for (int i = 0; i < invokes.Count; i++)
+				if (invokes[i].b == b && invokes[i].method == method)
+					invokes[i] = (b, method, double.MaxValue, 0);
+		}
+
 		internal static object Send(MonoBehaviour b, string method, params object[] args) =>
 			b.destroyed ? null : b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(b, args);
 	}
@@ -197,6 +204,8 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) => Host.Schedule(this, methodName, time, 0);
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.Schedule(this, methodName, time, repeatRate);
+
+		public void CancelInvoke(string methodName) => Host.Cancel(this, methodName);
 
 		public static void print(object message) => Console.WriteLine(message);
 	}

@@ -99,6 +99,7 @@ public class MatchTests : Game
 		Run(0.1f);
 		Assert.True(Find("flames").activeSelf);
 		Assert.True(Body("Car").velocity.z > 0);
+		Assert.NotEqual("Boost: 150", Label("boostTxt"));
 		Host.Release("mouse 1");
 		Run(Program.Step);
 		Assert.False(Find("flames").activeSelf);
