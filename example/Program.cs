@@ -109,11 +109,11 @@ public static class Program
 	// An object of the scene by name, active or not.
 	public static GameObject Named(string name) => Host.Objects.Find(g => g.name == name);
 
-	// A key or mouse button pressed for one frame and released in the next.
-	public static void Press(string key)
+	// A key or mouse button held for the given seconds, one frame by default, and released in the next frame.
+	public static void Press(string key, float seconds = Step)
 	{
 		Host.Hold(key);
-		Run(Step);
+		Run(seconds);
 		Host.Release(key);
 		Run(Step);
 	}

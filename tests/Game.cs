@@ -38,11 +38,5 @@ public abstract class Game
 
 	protected static void Press(string key) => Program.Press(key);
 
-	protected static void Hold(string key, float seconds)
-	{
-		Host.Hold(key);
-		Run(seconds);
-		Host.Release(key);
-		Run(Program.Step);
-	}
+	protected static void Hold(string key, float seconds) => Program.Press(key, seconds);
 }
