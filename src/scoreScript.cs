@@ -82,7 +82,7 @@ public bool stopClock;
 			rank = rank - Random.Range(1,4);
 
         }
-		 PlayerPrefs.SetInt("rank", (int)rank);
+		 PlayerPrefs.SetInt("rank", rank);
 		print ("rank: "+rank);
 
 
