@@ -12,9 +12,9 @@ namespace TalroDor.social
 		public LEADERBOARDIDS leaderboardIds;
 
 
-		public void SetLEADERBORDIDS(LEADERBOARDIDS t)
+		public void SetLEADERBORDIDS(LEADERBOARDIDS ids)
 		{
-			leaderboardIds=t;
+			leaderboardIds=ids;
 
 		}
 

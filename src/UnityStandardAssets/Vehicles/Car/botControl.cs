@@ -48,8 +48,8 @@ namespace UnityStandardAssets.Vehicles.Car
 				left = true;
 			}
 		}
-		public void checkAngleIncrease(float size){	
-			compare = size;
+		public void checkAngleIncrease(float angle){	
+			compare = angle;
 			print ("angle1");
 			Invoke ("checkAgain", 1.5f);
 			
