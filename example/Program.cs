@@ -35,11 +35,11 @@ public static class Program
 			Console.WriteLine("The game quit.");
 	}
 
-	static void Command(string[] w)
+	static void Command(string[] words)
 	{
-		string rest = string.Join(" ", w.Skip(1));
-		GameObject o = w.Length > 1 ? Named(w[1]) : null;
-		switch (w.FirstOrDefault())
+		string rest = string.Join(" ", words.Skip(1));
+		GameObject o = words.Length > 1 ? Named(words[1]) : null;
+		switch (words.FirstOrDefault())
 		{
 			case null:
 				return;
@@ -59,30 +59,30 @@ public static class Program
 				o = Host.Objects.Find(g => g.name == rest && g.activeSelf && g.GetComponent<Button>() != null);
 				o?.GetComponent<Button>().onClick.Invoke();
 				break;
-			case "collide" when w.Length == 3:
-				var other = Named(w[2]);
+			case "collide" when words.Length == 3:
+				var other = Named(words[2]);
 				if (other == null)
-					Console.WriteLine("no object: " + w[2]);
+					Console.WriteLine("no object: " + words[2]);
 				else if (o != null)
 					Host.Collide(o, other);
 				break;
-			case "place" when w.Length == 5:
+			case "place" when words.Length == 5:
 				if (o != null)
-					o.transform.position = new Vector3(float.Parse(w[2]), float.Parse(w[3]), float.Parse(w[4]));
+					o.transform.position = new Vector3(float.Parse(words[2]), float.Parse(words[3]), float.Parse(words[4]));
 				break;
-			case "call" when w.Length >= 3:
-				o?.SendMessage(w[2], w.Length > 3 ? float.Parse(w[3]) : null);
+			case "call" when words.Length >= 3:
+				o?.SendMessage(words[2], words.Length > 3 ? float.Parse(words[3]) : null);
 				break;
-			case "show" when w.Length == 2:
-				foreach (var g in Host.Objects.Where(g => g.name == w[1]))
+			case "show" when words.Length == 2:
+				foreach (var g in Host.Objects.Where(g => g.name == words[1]))
 					Console.WriteLine($"{g.name}: {(g.activeSelf ? "active" : "inactive")}{(g.GetComponent<MeshRenderer>() is { enabled: false } ? ", hidden" : "")}, position {g.transform.position}, rotation {g.transform.eulerAngles}, velocity {g.GetComponent<Rigidbody>()?.velocity}");
 				break;
 			default:
-				Console.WriteLine("unknown command: " + string.Join(" ", w));
+				Console.WriteLine("unknown command: " + string.Join(" ", words));
 				return;
 		}
 		if (o == null)
-			Console.WriteLine("no object: " + (w[0] == "click" ? rest : w[1]));
+			Console.WriteLine("no object: " + (words[0] == "click" ? rest : words[1]));
 	}
 
 	// Runs frames for the given seconds and prints what a player would see: scene loads and label texts.
@@ -165,8 +165,8 @@ public static class Program
 		Label("boostTxt").AddComponent<boosttext>();
 		var ball = Make("Ball", 0, 0.5f, 0);
 		ball.AddComponent<Rigidbody>();
-		var kicks = ball.AddComponent<ballCollider>();
-		var car = kicks.player = Make("Car", 0, 0, -20);
+		var ballScript = ball.AddComponent<ballCollider>();
+		var car = ballScript.player = Make("Car", 0, 0, -20);
 		car.AddComponent<Rigidbody>();
 		var player = car.AddComponent<forcee>();
 		player.mobile = mobile;
@@ -181,7 +181,7 @@ public static class Program
 		player.forcer = Make("forcer");
 		player.boostFlames = Make("flames");
 		var bots = new GameObject[5];
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < bots.Length; i++)
 		{
 			bots[i] = Make("AIBot", 10 * i - 20, 0, 20);
 			bots[i].AddComponent<Rigidbody>();
@@ -191,7 +191,7 @@ public static class Program
 			if (i > 0)
 				bots[i].AddComponent<onevonedelete>();
 		}
-		(kicks.bot1, kicks.bot2, kicks.bot3, kicks.bot4, kicks.bot5) = (bots[0], bots[1], bots[2], bots[3], bots[4]);
+		(ballScript.bot1, ballScript.bot2, ballScript.bot3, ballScript.bot4, ballScript.bot5) = (bots[0], bots[1], bots[2], bots[3], bots[4]);
 		var pad = Make("boostPad", 10, 0, 0);
 		pad.AddComponent<BoxCollider>();
 		pad.AddComponent<MeshRenderer>();
